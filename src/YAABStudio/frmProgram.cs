@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using Utility;
+using Flexbus;
 
 namespace YAABStudio
 {
@@ -102,7 +103,7 @@ namespace YAABStudio
       {
         try
         {
-          CRC16 crc = new CRC16();
+          FlexbusCRC crc = new FlexbusCRC();
           IntelHex16 hex;
 
           CurrentYAAB.EnterBootloader();

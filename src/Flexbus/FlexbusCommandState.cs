@@ -1,0 +1,10 @@
+namespace Flexbus
+{
+    public enum FlexbusCommandState
+    {
+        None,
+        InQueue,
+        InProgress,
+        Completed
+    }
+}

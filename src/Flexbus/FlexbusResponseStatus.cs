@@ -1,0 +1,11 @@
+namespace Flexbus
+{
+    public enum FlexbusResponseStatus
+    {
+        NotReady,
+        Success,
+        Timeout,
+        CRCError,
+        IOError
+    }
+}

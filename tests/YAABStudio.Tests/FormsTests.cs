@@ -1,0 +1,53 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace YAABStudio.Tests
+{
+    public class FormsTests
+    {
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void MainWindowShowsTheProjectTree()
+        {
+            using (frmMDIMain main = new frmMDIMain())
+            {
+                main.CurrentProject = new YAABProject();
+                main.CurrentProject.Name = "Robot";
+                main.CurrentProject.SourceFiles.Add("main.c");
+                main.CurrentProject.Libraries.Add("motor");
+                main.ProjectFile = "/tmp/robot.ysprj";
+                main.FillTree();
+                main.UpdateTitlebar();
+
+                TreeNode root = Find<TreeView>(main, "tvProject").Nodes[0];
+                Assert.Equal("Robot", root.Text);
+                Assert.Equal("main.c", root.Nodes[0].Nodes[0].Text);
+                Assert.Equal("motor", root.Nodes[1].Nodes[0].Text);
+                Assert.Equal("YAAB Studio - Robot [robot.ysprj]", main.Text);
+            }
+        }
+
+        [Fact]
+        public void EntryDialogWritesTheEntryOnOK()
+        {
+            MusicTrackEntry entry = new MusicTrackEntry();
+            using (frmComposerEntry f = new frmComposerEntry(entry))
+            {
+                f.Show();
+                Find<ComboBox>(f, "cmbType").SelectedItem = MusicTrackEntryType.Repeat;
+                Find<TextBox>(f, "txtAmount").Text = "4";
+                Find<NumericUpDown>(f, "nudTarget").Value = 2;
+                Find<Button>(f, "btnOK").PerformClick();
+
+                Assert.Equal(DialogResult.OK, f.DialogResult);
+                Assert.Equal(MusicTrackEntryType.Repeat, entry.type);
+                Assert.Equal(4, entry.count);
+                Assert.Equal(2, entry.targetId);
+            }
+        }
+    }
+}
