@@ -165,12 +165,12 @@ namespace YAABStudio
         #region IClonable Members
 
         /// <summary>
-        /// Shallow copy: the clone shares the same Jumps array and table entries as the original,
-        /// so changing the clone's jump flags also changes the original's.
+        /// The clone gets its own Jumps array and shares only the table entries with the original.
         /// </summary>
         public object Clone()
         {
-            object o = MemberwiseClone();
+            MusicTrackEntry o = (MusicTrackEntry)MemberwiseClone();
+            o.Jumps = (bool[])Jumps.Clone();
             return o;
         }
 

@@ -27,7 +27,7 @@ namespace YAABStudio
 
         private void frmComposer_Load(object sender, EventArgs e)
         {
-            track = new MusicTrack();
+            if (track == null) track = new MusicTrack();
             UpdateTitlebar();
             FillList();
             // A stored width or height of zero means no size was saved yet. In that case the
