@@ -21,6 +21,7 @@ namespace YAABStudio
         private ToolStripMenuItem mnuAddLibrary;
         private ToolStripMenuItem mnuRemove;
         private ToolStripMenuItem mnuSaveMakefile;
+        private ToolStripMenuItem mnuOptions;
         private ToolStripMenuItem mnuTools;
         private ToolStripMenuItem mnuComposer;
         private ToolStripMenuItem mnuProgrammer;
@@ -55,6 +56,7 @@ namespace YAABStudio
             this.mnuAddLibrary = new ToolStripMenuItem();
             this.mnuRemove = new ToolStripMenuItem();
             this.mnuSaveMakefile = new ToolStripMenuItem();
+            this.mnuOptions = new ToolStripMenuItem();
             this.mnuTools = new ToolStripMenuItem();
             this.mnuComposer = new ToolStripMenuItem();
             this.mnuProgrammer = new ToolStripMenuItem();
@@ -142,7 +144,8 @@ namespace YAABStudio
                 this.mnuAddLibrary,
                 this.mnuRemove,
                 this.toolStripSeparator3,
-                this.mnuSaveMakefile});
+                this.mnuSaveMakefile,
+                this.mnuOptions});
             this.mnuProject.Name = "mnuProject";
             this.mnuProject.Size = new Size(180, 22);
             this.mnuProject.Text = "&Project";
@@ -174,6 +177,13 @@ namespace YAABStudio
             this.mnuSaveMakefile.Size = new Size(180, 22);
             this.mnuSaveMakefile.Text = "Save &makefile";
             this.mnuSaveMakefile.Click += new EventHandler(this.mnuSaveMakefile_Click);
+            // 
+            // mnuOptions
+            // 
+            this.mnuOptions.Name = "mnuOptions";
+            this.mnuOptions.Size = new Size(180, 22);
+            this.mnuOptions.Text = "&Options...";
+            this.mnuOptions.Click += new EventHandler(this.mnuOptions_Click);
             // 
             // mnuTools
             // 

@@ -284,6 +284,16 @@ namespace YAABStudio
             SaveMakefile();
         }
 
+        private void mnuOptions_Click(object sender, EventArgs e)
+        {
+            frmProjectOptions f = new frmProjectOptions(CurrentProject);
+            if (f.ShowDialog(this) == DialogResult.OK)
+            {
+                FillTree();
+                UpdateTitlebar();
+            }
+        }
+
         private void mnuComposer_Click(object sender, EventArgs e)
         {
             frmComposer c = new frmComposer();

@@ -1,6 +1,9 @@
 using System.Windows.Forms;
 using Xunit;
 
+// Forms are made on the test threads, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace YAABStudio.Tests
 {
     public class FormsTests

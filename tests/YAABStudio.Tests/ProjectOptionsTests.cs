@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace YAABStudio.Tests
+{
+    public class ProjectOptionsTests
+    {
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void OptionsReachTheMakefile()
+        {
+            YAABProject project = new YAABProject();
+            string file = Path.GetTempFileName();
+            using (frmProjectOptions f = new frmProjectOptions(project))
+            {
+                f.Show();
+                Find<ComboBox>(f, "cmbRevision").SelectedItem = _YAABRevision.YAABRev2;
+                Find<TextBox>(f, "txtClock").Text = "8000000";
+                Find<ComboBox>(f, "cmbOptimizer").SelectedItem = _WinAVROptimizer.Os;
+                Find<ComboBox>(f, "cmbPrintf").SelectedItem = _PrintfLevel.Float;
+                Find<CheckBox>(f, "chkAdvanced").Checked = true;
+                Assert.True(Find<GroupBox>(f, "grpAdvanced").Visible);
+                Find<Button>(f, "btnOK").PerformClick();
+                Assert.Equal(DialogResult.OK, f.DialogResult);
+            }
+            project.SaveMakefile(file);
+            string makefile = File.ReadAllText(file);
+            File.Delete(file);
+
+            Assert.Contains("MCU = atmega328p", makefile);
+            Assert.Contains("-DF_CPU=8000000UL -Os", makefile);
+            Assert.Contains("LIBS += -lprintf_flt", makefile);
+        }
+
+        [Fact]
+        public void ClockThatIsNotAWholeNumberIsRefused()
+        {
+            YAABProject project = new YAABProject();
+            using (frmProjectOptions f = new frmProjectOptions(project))
+            using (Timer closeMessage = new Timer())
+            {
+                f.Show();
+                Find<TextBox>(f, "txtClock").Text = "8MHz";
+                bool shown = false;
+                closeMessage.Interval = 200;
+                closeMessage.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open.GetType().Name.Contains("MessageBox"))
+                        {
+                            shown = true;
+                            open.Close();
+                            return;
+                        }
+                    }
+                };
+                closeMessage.Start();
+                Find<Button>(f, "btnOK").PerformClick();
+
+                Assert.True(shown);
+                Assert.Equal(DialogResult.None, f.DialogResult);
+                Assert.Equal(0u, project.CustomClockFrequency);
+                Assert.Equal(_YAABRevision.YAABRev1, project.Revision);
+            }
+        }
+    }
+}
