@@ -372,13 +372,11 @@ namespace YAABStudio
             mk += "OBJECTS =";
             foreach (string file in this.SourceFiles)
             {
-                // Object names are lowercased here but not in the compile rules below. The two
-                // match only when file names are already lowercase.
-                mk += " build/" + Path.GetFileNameWithoutExtension(file).ToLower() + ".o";
+                mk += " build/" + Path.GetFileNameWithoutExtension(file) + ".o";
             }
             foreach (string file in this.Libraries)
             {
-                mk += " build/" + Path.GetFileNameWithoutExtension(file).ToLower() + ".o";
+                mk += " build/" + Path.GetFileNameWithoutExtension(file) + ".o";
             }
             mk += "\r\n";
             mk += "## Objects explicitly added by the user\r\n";

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace YAABStudio.Tests
@@ -65,6 +66,21 @@ namespace YAABStudio.Tests
             File.WriteAllText(file, "<YAABProject Version=\"4\"><Name>New</Name></YAABProject>");
             Exception e = Assert.Throws<Exception>(() => new YAABProject(file));
             Assert.Contains("newer version", e.Message);
+        }
+
+        [Fact]
+        public void MakefileObjectsMatchTheirRules()
+        {
+            YAABProject project = new YAABProject();
+            project.SourceFiles.Add("src/Main.c");
+            project.Libraries.Add("Motor");
+            project.SaveMakefile(file);
+
+            string[] lines = File.ReadAllLines(file);
+            string[] objects = lines.Single(l => l.StartsWith("OBJECTS =")).Split(' ').Skip(2).ToArray();
+            string[] targets = lines.Where(l => l.StartsWith("build/")).Select(l => l.Substring(0, l.IndexOf(':'))).ToArray();
+            Assert.Equal(new[] { "build/Main.o", "build/Motor.o" }, objects);
+            Assert.Equal(objects, targets);
         }
     }
 }
