@@ -8,7 +8,7 @@ namespace YAABStudio.Tests
 {
     public class FormsTests
     {
-        static T Find<T>(Form form, string name) where T : Control
+        internal static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
         }

@@ -7,11 +7,6 @@ namespace YAABStudio.Tests
 {
     public class ProjectOptionsTests
     {
-        static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
         [Fact]
         public void OptionsReachTheMakefile()
         {
@@ -20,13 +15,13 @@ namespace YAABStudio.Tests
             using (frmProjectOptions f = new frmProjectOptions(project))
             {
                 f.Show();
-                Find<ComboBox>(f, "cmbRevision").SelectedItem = _YAABRevision.YAABRev2;
-                Find<TextBox>(f, "txtClock").Text = "8000000";
-                Find<ComboBox>(f, "cmbOptimizer").SelectedItem = _WinAVROptimizer.Os;
-                Find<ComboBox>(f, "cmbPrintf").SelectedItem = _PrintfLevel.Float;
-                Find<CheckBox>(f, "chkAdvanced").Checked = true;
-                Assert.True(Find<GroupBox>(f, "grpAdvanced").Visible);
-                Find<Button>(f, "btnOK").PerformClick();
+                FormsTests.Find<ComboBox>(f, "cmbRevision").SelectedItem = _YAABRevision.YAABRev2;
+                FormsTests.Find<TextBox>(f, "txtClock").Text = "8000000";
+                FormsTests.Find<ComboBox>(f, "cmbOptimizer").SelectedItem = _WinAVROptimizer.Os;
+                FormsTests.Find<ComboBox>(f, "cmbPrintf").SelectedItem = _PrintfLevel.Float;
+                FormsTests.Find<CheckBox>(f, "chkAdvanced").Checked = true;
+                Assert.True(FormsTests.Find<GroupBox>(f, "grpAdvanced").Visible);
+                FormsTests.Find<Button>(f, "btnOK").PerformClick();
                 Assert.Equal(DialogResult.OK, f.DialogResult);
             }
             project.SaveMakefile(file);
@@ -46,7 +41,7 @@ namespace YAABStudio.Tests
             using (Timer closeMessage = new Timer())
             {
                 f.Show();
-                Find<TextBox>(f, "txtClock").Text = "8MHz";
+                FormsTests.Find<TextBox>(f, "txtClock").Text = "8MHz";
                 bool shown = false;
                 closeMessage.Interval = 200;
                 closeMessage.Tick += (s, e) =>
@@ -62,7 +57,7 @@ namespace YAABStudio.Tests
                     }
                 };
                 closeMessage.Start();
-                Find<Button>(f, "btnOK").PerformClick();
+                FormsTests.Find<Button>(f, "btnOK").PerformClick();
 
                 Assert.True(shown);
                 Assert.Equal(DialogResult.None, f.DialogResult);
