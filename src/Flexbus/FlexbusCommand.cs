@@ -84,9 +84,8 @@ namespace Flexbus
         public FlexbusCommand(uint deviceSerial, byte command, byte[] parameters)
             : this(deviceSerial, command)
         {
-            // The new stream is a fixed-length stream over parameters.
-            ParameterStream.Dispose();
-            ParameterStream = new MemoryStream(parameters);
+            // Copied into the growable stream, so AddParameters appends after them.
+            ParameterStream.Write(parameters, 0, parameters.Length);
         }
 
         public void AddParameters(byte b)

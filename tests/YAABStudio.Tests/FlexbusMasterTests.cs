@@ -75,6 +75,17 @@ namespace YAABStudio.Tests
         }
 
         [Fact]
+        public void ParametersAddedAfterTheGivenOnesAreAppended()
+        {
+            byte[] given = { 0x10, 0x20 };
+            FlexbusCommand cmd = new FlexbusCommand(0, 0x03, given);
+            cmd.AddParameters(0x30);
+
+            Assert.Equal(new byte[] { 0x10, 0x20, 0x30 }, cmd.ParameterStream.ToArray());
+            Assert.Equal(new byte[] { 0x10, 0x20 }, given);
+        }
+
+        [Fact]
         public void ReplyWithRightCRCIsAccepted()
         {
             FlexbusCommand cmd = Command(0x01, 2, 1000);
