@@ -52,6 +52,16 @@ namespace YAABStudio.Tests
         }
 
         [Fact]
+        public void EachNoteIsASemitoneBelowTheOneBeforeIt()
+        {
+            for (int i = 1; i < MusicTables.Notes.Length; i++)
+            {
+                double ratio = MusicTables.Notes[i - 1].frequency / MusicTables.Notes[i].frequency;
+                Assert.InRange(ratio, 1.058, 1.0615);
+            }
+        }
+
+        [Fact]
         public void NoteBeforeTempoIsNotExported()
         {
             MusicTrack track = new MusicTrack();
