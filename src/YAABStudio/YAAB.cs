@@ -157,7 +157,7 @@ namespace YAABStudio
         {
             get
             {
-                return 0x200;
+                return eepromBlocks * eepromBlockSize;
             }
         }
         /// <summary>
@@ -167,8 +167,8 @@ namespace YAABStudio
         {
             get
             {
-                // Revisions 0 and 1 use 4 blocks of 128 bytes, which equals the full 0x200 bytes
-                // of eepromSize. Revision 2 reports 8 blocks, which is 1024 bytes.
+                // Revisions 0 and 1 use 4 blocks of 128 bytes, which is 0x200 bytes. Revision 2
+                // reports 8 blocks, which is 1024 bytes. eepromSize is their product.
                 switch (yaabRevision)
                 {
                     case 0:
