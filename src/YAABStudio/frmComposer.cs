@@ -188,6 +188,7 @@ namespace YAABStudio
                     break;
                 }
             }
+            f.Dispose();
             FillList();
             SetUnsaved();
         }
@@ -229,6 +230,7 @@ namespace YAABStudio
                     }
                 }
                 while((original.type == MusicTrackEntryType.Repeat) && (!track.RecreateRepeats()));
+                f.Dispose();
                 FillList();
                 SetUnsaved();
             }
@@ -318,6 +320,9 @@ namespace YAABStudio
                 }
                 catch (Exception ex)
                 {
+                    // The empty, untitled track stays, so a later save cannot overwrite the file.
+                    track = new MusicTrack();
+                    TrackFilename = "";
                     MessageBox.Show("Error loading track: " + ex.Message, "YAAB Studio", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
@@ -458,8 +463,8 @@ namespace YAABStudio
             {
                 SaveProject(false);
                 // SaveProject reports errors itself and does not throw, so Saved is the only sign
-                // of success.
-                return Saved;
+                // of success. Once saved, the track is replaced as above.
+                return Saved && CloseProject();
             }
             else if (result == DialogResult.No)
             {
@@ -494,19 +499,16 @@ namespace YAABStudio
 
         private void editEntryToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (lvTrack.SelectedIndices.Count > 0)
-            {
-                frmComposerEntry f = new frmComposerEntry(track.entries[lvTrack.SelectedIndices[0]]);
-                f.ShowDialog();
-                FillList();
-                SetUnsaved();
-            }
+            // Edits as a double-click does, so the placeholder row adds an entry, Cancel keeps the
+            // old entry, and OK renumbers the entries and checks the repeats.
+            lvTrack_DoubleClick(sender, e);
         }
 
         private void txtTrackName_TextChanged(object sender, EventArgs e)
         {
-            // FillList sets this text box from track.Name, which fires this handler and writes the
-            // same value back.
+            // FillList sets this text box from track.Name, which fires this handler with the same
+            // value, so only a different name marks the track unsaved.
+            if (track.Name != txtTrackName.Text) SetUnsaved();
             track.Name = txtTrackName.Text;
         }
 

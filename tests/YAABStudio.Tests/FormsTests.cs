@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using Xunit;
 
@@ -11,6 +12,35 @@ namespace YAABStudio.Tests
         internal static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Runs show, and hands answer the first window whose type name holds typeName once it is
+        /// up. Returns whether such a window came up.
+        /// </summary>
+        internal static bool WhileShown(string typeName, Action<Form> answer, Action show)
+        {
+            bool shown = false;
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 200;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open.GetType().Name.Contains(typeName) && open.Visible)
+                        {
+                            timer.Stop();
+                            shown = true;
+                            answer(open);
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+                show();
+            }
+            return shown;
         }
 
         [Fact]

@@ -38,28 +38,10 @@ namespace YAABStudio.Tests
         {
             YAABProject project = new YAABProject();
             using (frmProjectOptions f = new frmProjectOptions(project))
-            using (Timer closeMessage = new Timer())
             {
                 f.Show();
                 FormsTests.Find<TextBox>(f, "txtClock").Text = "8MHz";
-                bool shown = false;
-                closeMessage.Interval = 200;
-                closeMessage.Tick += (s, e) =>
-                {
-                    foreach (Form open in Application.OpenForms)
-                    {
-                        if (open.GetType().Name.Contains("MessageBox"))
-                        {
-                            shown = true;
-                            open.Close();
-                            return;
-                        }
-                    }
-                };
-                closeMessage.Start();
-                FormsTests.Find<Button>(f, "btnOK").PerformClick();
-
-                Assert.True(shown);
+                Assert.True(FormsTests.WhileShown("MessageBox", box => box.Close(), () => FormsTests.Find<Button>(f, "btnOK").PerformClick()));
                 Assert.Equal(DialogResult.None, f.DialogResult);
                 Assert.Equal(0u, project.CustomClockFrequency);
                 Assert.Equal(_YAABRevision.YAABRev1, project.Revision);
