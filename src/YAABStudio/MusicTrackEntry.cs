@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 
 namespace YAABStudio
@@ -79,9 +80,8 @@ namespace YAABStudio
                     n.AppendChild(n2);
 
                     n2 = d.CreateElement("Count");
-                    // Written with the current culture's number format, and double.Parse in
-                    // ReadXML reads with the same format, so files depend on the culture in use.
-                    n2.InnerText = count.ToString();
+                    // Written with a decimal point in every culture, so files move between them.
+                    n2.InnerText = count.ToString(CultureInfo.InvariantCulture);
                     n.AppendChild(n2);
 
                     n2 = d.CreateElement("Effect");
@@ -106,7 +106,7 @@ namespace YAABStudio
 
                 case MusicTrackEntryType.Tempo:
                     n2 = d.CreateElement("Tempo");
-                    n2.InnerText = tempo.ToString();
+                    n2.InnerText = tempo.tempo.ToString(CultureInfo.InvariantCulture);
                     n.AppendChild(n2);
                     break;
             }
@@ -136,7 +136,8 @@ namespace YAABStudio
 
                     if (note == null) throw new Exception("Note lookup failed: " + n.SelectSingleNode("Note").InnerText);
 
-                    count = double.Parse(n.SelectSingleNode("Count").InnerText);
+                    // Files saved with a culture's decimal comma are read as well.
+                    count = double.Parse(n.SelectSingleNode("Count").InnerText.Replace(',', '.'), CultureInfo.InvariantCulture);
                     effect = (MusicTrackEntryEffect)Enum.Parse(typeof(MusicTrackEntryEffect), n.SelectSingleNode("Effect").InnerText);
                     break;
 
@@ -152,7 +153,7 @@ namespace YAABStudio
                     tempo = null;
                     for (int i = 0; i < MusicTables.TempoTable.Length; i++)
                     {
-                        if (MusicTables.TempoTable[i].tempo.ToString() == n.SelectSingleNode("Tempo").InnerText)
+                        if (MusicTables.TempoTable[i].tempo.ToString(CultureInfo.InvariantCulture) == n.SelectSingleNode("Tempo").InnerText.Replace(',', '.'))
                         {
                             tempo = MusicTables.TempoTable[i];
                         }

@@ -28,7 +28,7 @@ namespace YAABStudio
         }
 
         /// <summary>
-        /// The BPM, as saved in track files and looked up again on load.
+        /// The BPM, as the tempo list shows it.
         /// </summary>
         public override string ToString()
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using Xunit;
 
@@ -49,6 +50,40 @@ namespace YAABStudio.Tests
                 + "\t{\t.jump\t=\t{\tMUSIC_TRACK_TYPE_JUMP,\t3,\t0\t}\t}," + Environment.NewLine
                 + "\t{\t.end\t=\t{\tMUSIC_TRACK_TYPE_END,\t0,\t0\t}\t}," + Environment.NewLine
                 + "};" + Environment.NewLine, loaded.ExportCode());
+        }
+
+        [Fact]
+        public void TrackSavedInOneCultureLoadsInAnother()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                MusicTrack track = new MusicTrack();
+                MusicTrackEntry tempo = Entry(MusicTrackEntryType.Tempo);
+                tempo.tempo = MusicTables.TempoTable[7];
+                MusicTrackEntry note = Entry(MusicTrackEntryType.Note);
+                note.count = 1.5;
+                track.entries.AddRange(new[] { tempo, note });
+                track.SaveXML(file);
+
+                CultureInfo.CurrentCulture = new CultureInfo("en-US");
+                for (int pass = 0; pass < 2; pass++)
+                {
+                    MusicTrack loaded = new MusicTrack();
+                    loaded.LoadFromXML(file);
+                    Assert.Same(MusicTables.TempoTable[7], loaded.entries[0].tempo);
+                    Assert.Equal(1.5, loaded.entries[1].count);
+
+                    // A file saved before, with the decimal comma.
+                    File.WriteAllText(file, "<MusicTrack><Entry><Type>Tempo</Type><Tempo>96,15384615</Tempo></Entry>"
+                        + "<Entry><Type>Note</Type><Note>C8</Note><Count>1,5</Count><Effect>Legato</Effect></Entry></MusicTrack>");
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
