@@ -206,6 +206,7 @@ namespace YAABStudio
       this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
       this.Text = "YAAB Programmer";
       this.Load += new System.EventHandler(this.frmProgram_Load);
+      this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmProgram_FormClosing);
       this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmProgram_FormClosed);
       this.Move += new System.EventHandler(this.frmProgram_Move);
       this.grpProgram.ResumeLayout(false);

@@ -267,6 +267,14 @@ namespace YAABStudio
     {
     }
 
+    private void frmProgram_FormClosing(object sender, FormClosingEventArgs e)
+    {
+      // ProgramThread keeps this button disabled while it uses the board, so the window cannot
+      // close and disconnect the board under it.
+      if (!btnStopStart.Enabled)
+        e.Cancel = true;
+    }
+
     private void frmProgram_FormClosed(object sender, FormClosedEventArgs e)
     {
       YAABStudio.Properties.Settings.Default.lastFlash = this.txtFileFLASH.Text;
