@@ -245,12 +245,12 @@ namespace Utility
 
             _bytes.Seek(startAddress, SeekOrigin.Begin);
 
-            // A data record is closed when it holds 16 bytes, when a 64 KiB boundary is crossed or
-            // when an unwritten byte is reached. The unwritten byte starts a new gap.
+            // A data record is closed when it holds maxlinesize bytes, when a 64 KiB boundary is
+            // crossed or when an unwritten byte is reached. The unwritten byte starts a new gap.
             for (i = startAddress; i < _bytes.Length; i++)
             {
                 // flush stringbuffer to output
-                if ((linestring.Length >= 16 || ((i & 0xFFFF0000) != ((offset * 0x10) & 0xFFFF0000))) || !spotWritten[i])
+                if ((linestring.Length >= maxlinesize || ((i & 0xFFFF0000) != ((offset * 0x10) & 0xFFFF0000))) || !spotWritten[i])
                 {
                     if (linestring.Length > 0)
                     {

@@ -63,10 +63,16 @@ namespace Utility
 
             // The current directory is process-wide, so GetFullPath resolves relative against
             // workDir here.
-            string newAbs = System.IO.Path.GetFullPath(relative);
-
-            //Revert Back
-            Environment.CurrentDirectory = backup;
+            string newAbs;
+            try
+            {
+                newAbs = System.IO.Path.GetFullPath(relative);
+            }
+            finally
+            {
+                //Revert Back
+                Environment.CurrentDirectory = backup;
+            }
 
             return newAbs;
         }
