@@ -292,6 +292,7 @@ namespace YAABStudio
                 FillTree();
                 UpdateTitlebar();
             }
+            f.Dispose();
         }
 
         private void mnuComposer_Click(object sender, EventArgs e)
