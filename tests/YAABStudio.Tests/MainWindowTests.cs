@@ -25,7 +25,7 @@ namespace YAABStudio.Tests
 
         string[] Tree(frmMDIMain window)
         {
-            TreeNode root = ((TreeView)window.Controls.Find("tvProject", true)[0]).Nodes[0];
+            TreeNode root = FormsTests.Find<TreeView>(window, "tvProject").Nodes[0];
             return root.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => n.Text).ToArray();
         }
 
@@ -54,7 +54,7 @@ namespace YAABStudio.Tests
         {
             main.AddSourceFile("/src/main.c");
             main.AddLibrary("/lib/motor.c");
-            TreeView tree = (TreeView)main.Controls.Find("tvProject", true)[0];
+            TreeView tree = FormsTests.Find<TreeView>(main, "tvProject");
             tree.SelectedNode = tree.Nodes[0].Nodes[1].Nodes[0];
             main.RemoveSelected();
 
@@ -83,7 +83,7 @@ namespace YAABStudio.Tests
 
             Assert.Equal(new[] { "YAAB rev. 2 (A1)" }, programmer.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
             programmer.DropDownItems[0].PerformClick();
-            Assert.Equal("/dev/ttyUSB7", main.MdiChildren.OfType<frmProgram>().Single().Controls.Find("lblCOMPort", true)[0].Text);
+            Assert.Equal("/dev/ttyUSB7", FormsTests.Find<Label>(main.MdiChildren.OfType<frmProgram>().Single(), "lblCOMPort").Text);
             Environment.SetEnvironmentVariable("FTDI_DEVICES", null);
         }
     }
